@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AnimationsInCanvas : MonoBehaviour
+{
+    public enum TypeAnimation
+    {
+        None = 0,
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class InfoAboutDeathUnit
+{
+    public GameObject Killer;
+    public GameObject Victim;
+}

@@ -1,0 +1,11 @@
+namespace OSM
+{
+    public enum OSMMissionState
+    {
+        Ready = 0,
+        Start,
+        Complete,
+        Fail,
+        Cancel,
+    }
+}

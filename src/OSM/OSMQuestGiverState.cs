@@ -1,0 +1,8 @@
+namespace OSM
+{
+    public enum OSMQuestGiverState
+    {
+        Waiting = 0,
+        Ready,
+    }
+}

@@ -1,0 +1,8 @@
+namespace OSM
+{
+    public enum OSMTypeMissionMod
+    {
+        Normal = 0,
+        Timed = 1,
+    }
+}

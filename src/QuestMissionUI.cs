@@ -1,0 +1,6 @@
+[System.Serializable]
+public class QuestMissionUI
+{
+    public MissionResultPanel Completed;
+    public MissionResultPanel Failed;
+}
