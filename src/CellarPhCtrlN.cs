@@ -29,13 +29,21 @@ public class CellarPhCtrlN : MonoBehaviour
 
     void Awake() {
         I = this;
+        CallersList = new List<Caller>();
+        CondContrlScr.ConditionDoneEvent += AddCallerToList;
     }
 
     void Start(){
+        AnswerToCallEvent += CallerAction;
+        RejectCallEvent += RejectAction;
+        PlScrN.Info.LifeControl.OnDeath += PlayerDeath;
     }
 
     void OnDestroy() {
         StopAllCoroutines();
+        CondContrlScr.ConditionDoneEvent -= AddCallerToList;
+        AnswerToCallEvent -= CallerAction;
+        RejectCallEvent -= RejectAction;
     }
 
     void OnEnable() {
@@ -49,7 +57,12 @@ public class CellarPhCtrlN : MonoBehaviour
         if(BetweenCallsCoroutine != null) StopCoroutine(BetweenCallsCoroutine);
     }
 
+    /// <summary>
+    /// The caller in front of the queue rings after the pause.
+    /// </summary>
     void RestartQueue(){
+        currentCaller = CallersList.Count > 0 ? CallersList[0] : null;
+        ResetTimer();
     }
 
     void ClearCallers()
@@ -58,7 +71,7 @@ public class CellarPhCtrlN : MonoBehaviour
         CallersList.Clear();
     }
 
-    private void PlayerDeath()
+    private void PlayerDeath(GameObject sender)
     {
         RejectAction();
         if (BetweenCallsCoroutine != null) StopCoroutine(BetweenCallsCoroutine);
@@ -80,13 +93,14 @@ public class CellarPhCtrlN : MonoBehaviour
             DialogViewer.I.OnDialogWasShown += EndTalking;
             inAction = true;
             UserAnalytics.PushMessageSent("USER_ACTION_EVENTS:{ PhoneCall answer }");
-            QuestMsgN.PlayDialog(currentCaller.ID, currentCaller.Part);
+            if (currentCaller.dialogText != null) DialogViewer.I.ManualShow(currentCaller.dialogText);
+            else QuestMsgN.PlayDialog(currentCaller.ID, currentCaller.Part);
         }
     }
 
     /// <summary>
     /// Unsubscribes first so later dialogs do not end this call again; the finished caller is
-    /// removed from the list.
+    /// removed from the list and the next one rings after the pause.
     /// </summary>
     void EndTalking()
     {
@@ -98,6 +112,7 @@ public class CellarPhCtrlN : MonoBehaviour
 
             if (index != -1) CallersList.RemoveAt(index);
         }
+        RestartQueue();
     }
 
     /// <summary>
@@ -163,11 +178,20 @@ public class CellarPhCtrlN : MonoBehaviour
         hasCaller = false;
     }
 
+    /// <summary>
+    /// A caller whose name is already queued is not added again; a caller added to an empty queue
+    /// rings after the pause.
+    /// </summary>
     public void AddCallerToList(Caller caller)
     {
+        if (FindCallerName(caller.NpcName)) return;
+        CallersList.Add(caller);
+        if (currentCaller == null) RestartQueue();
     }
 
     bool FindCallerName(string name) {
+        foreach (Caller caller in CallersList)
+            if (caller.NpcName == name) return true;
         return false;
     }
 }

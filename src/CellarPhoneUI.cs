@@ -32,10 +32,12 @@ public class CellarPhoneUI : MonoBehaviour
 
     private void OnEnable()
     {
+        CellarPhCtrlN.ViewPanel += SetPanel;
     }
 
     private void OnDisable()
     {
+        CellarPhCtrlN.ViewPanel -= SetPanel;
     }
 
     /// <summary>
@@ -57,21 +59,34 @@ public class CellarPhoneUI : MonoBehaviour
 
     void SetPanel(string name)
     {
+        CallerNameText.text = name;
+        MobilePhonePanel.SetActive(true);
+        Ringing(true);
     }
 
     void Ringing(bool isCall)
     {
+        if (PhoneAudioSource == null) return;
+        if (isCall) PhoneAudioSource.Play();
+        else PhoneAudioSource.Stop();
     }
 
     public void Reject()
     {
+        DisablePanel();
+        CellarPhCtrlN.RejectCall();
     }
 
     public void Answer()
     {
+        DisablePanel();
+        CellarPhCtrlN.AnswerToCall();
     }
 
     void DisablePanel()
     {
+        Ringing(false);
+        CallerNameText.text = defaultName;
+        MobilePhonePanel.SetActive(false);
     }
 }

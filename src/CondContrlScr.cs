@@ -73,8 +73,11 @@ public class CondContrlScr : MonoBehaviour
     /// arg is a mission index; a value of 1 marks a mission as done.
     /// </summary>
     private bool CheckMissionComplete(int arg) { return StaticData.PD.CompletedMissions[arg] == 1; }
-    private bool CheckGunAvailable(int arg) { return false; }
-    private bool CheckGunAvailableAndHasAmmo(int arg) { return false; }
+    /// <summary>
+    /// arg is a WeaponsKinds value.
+    /// </summary>
+    private bool CheckGunAvailable(int arg) { return PlCtrl.I.HasWeapon[arg]; }
+    private bool CheckGunAvailableAndHasAmmo(int arg) { return PlCtrl.I.HasWeapon[arg] && PlCtrl.I.Ammo[arg] > 0; }
     private bool CheckNumberOfMissionComplete(int arg)
     {
         int AllCompleteMissions = 0;

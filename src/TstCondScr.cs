@@ -14,13 +14,23 @@ public class TstCondScr : MonoBehaviour
         get { return conditionType; }
         set
         {
+            conditionType = value;
             Conditions = CondContrlScr.Instance.GetCondition(value);
             SetCondition();
         }
     }
 
+	/// <summary>
+	/// Runs the test checks, checks GUN_AVAILABLE once, then watches MONEY.
+	/// </summary>
 	void Start()
 	{
+		CheckGunAvailableTest();
+		CheckGunAndAmmoAvailableTest();
+		CheckMissionsCompleteTest();
+		CheckNumberOfMissionsTest();
+		CondType = ConditionType.GUN_AVAILABLE;
+		CondType = ConditionType.MONEY;
 	}
 
     /// <summary>
