@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Drives the car at the speed the player asks for while he is in it.
+/// Drives the car at the speed the player asks for while he is in it. A car is ridden by the player,
+/// or by its traffic AI while that is on.
 /// </summary>
 public class CarController : MonoBehaviour
 {
@@ -12,7 +13,7 @@ public class CarController : MonoBehaviour
 
     public bool IsCarRiding()
     {
-        return PlCtrl.I.CarControl.IsPlayerCar(GetComponent<AboutCar>());
+        return PlCtrl.I.CarControl.IsPlayerCar(GetComponent<AboutCar>()) || GetComponent<TScarsAITraff>().enabled;
     }
 
     public void SetInput(float value)
@@ -28,7 +29,7 @@ public class CarController : MonoBehaviour
     private void Update()
     {
         Rigidbody rb = GetComponent<Rigidbody>();
-        if (IsCarRiding()) rb.velocity = Vector3.forward * input;
+        if (PlCtrl.I.CarControl.IsPlayerCar(GetComponent<AboutCar>())) rb.velocity = Vector3.forward * input;
         speed = rb.velocity.magnitude;
     }
 }
