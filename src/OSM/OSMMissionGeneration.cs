@@ -63,6 +63,9 @@ namespace OSM
                 case OSMTypeMission.CrushTruck:
                     CrushTruck(ref newInfo);
                     break;
+                case OSMTypeMission.Survival:
+                    Chaoswalk(ref newInfo);
+                    break;
             }
 
             return newInfo;
