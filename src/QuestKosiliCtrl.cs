@@ -3,8 +3,8 @@ using UnityEngine.UI;
 using OSM;
 
 /// <summary>
-/// The task panel of the running mission, and the panels of its end. The task panel's button 0
-/// cancels the mission and button 1 restarts it.
+/// The task panel of the running mission, and the panels of its end, shown until the next mission
+/// starts. The task panel's button 0 cancels the mission and button 1 restarts it.
 /// </summary>
 public class QuestKosiliCtrl : MonoBehaviour
 {
@@ -28,6 +28,7 @@ public class QuestKosiliCtrl : MonoBehaviour
 
     private void Start()
     {
+        OSMMissionControl.MissionStart += HideResults;
         OSMMissionControl.MissionStart += ShowTask;
         OSMMissionControl.MissionUpdate += ShowTask;
         OSMMissionControl.MissionEnd += HideTask;
@@ -52,6 +53,12 @@ public class QuestKosiliCtrl : MonoBehaviour
         TimerText.enabled = task.Timed;
         if (task.Timed) TimerText.text = task.Timer;
         TaskPanel.SetActive(true);
+    }
+
+    private void HideResults(OSMMissionInfo info)
+    {
+        MissionUI.Completed.Panel.SetActive(false);
+        MissionUI.Failed.Panel.SetActive(false);
     }
 
     private void HideTask()
