@@ -28,8 +28,8 @@ namespace Example
         public Scene(TextWriter output)
         {
             this.output = output;
-            Engine.Reset();
             Engine.Output = null;
+            Engine.Reset();
             Build();
             foreach (GameObject go in loading)
                 if (!startHidden.Contains(go)) go.SetActive(true);
