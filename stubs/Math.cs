@@ -48,8 +48,6 @@ namespace UnityEngine
     {
         public Vector3 eulerAngles;
 
-        public static Quaternion identity { get { return new Quaternion(); } }
-
         public static Quaternion Euler(float x, float y, float z)
         {
             Quaternion q = new Quaternion();
@@ -86,7 +84,6 @@ namespace UnityEngine
         public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
         public static int Max(int a, int b) { return Math.Max(a, b); }
-        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 
     public static class Random
