@@ -91,10 +91,14 @@ public class PayAndSpray : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The car is dropped only while it is being checked; once the dialog is open its answer still
+    /// repairs that car.
+    /// </summary>
     private void ExitFromPaintSpray()
     {
+        if (isChecking) car = null;
         isChecking = false;
-        car = null;
         StopAllCoroutines();
     }
 

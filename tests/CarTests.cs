@@ -61,6 +61,10 @@ public class CarTests
         Assert.Contains("[sound] RepaintCar plays", paid);
         Assert.Contains("wanted stars 0", play.Run("status"));
         Assert.Contains("BlackScreen hidden", play.Run("wait 3"));
+
+        play.Run("shoot car1 300", "leave spray", "enter spray", "wait 1", "leave spray");
+        Assert.Contains("car1 is painted", play.Run("tap choice 1"));
+        Assert.Equal(1000, car.LifeControl.Health);
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -59,6 +60,7 @@ public class CourierTests
         play.Run("enter courier", "getin car5(Clone)");
         Assert.Contains("FailedPanel shown", play.Run("shoot player 100"));
         Assert.Same(Engine.Find("player").transform, PlScrN.CurrentObjectPlayerControl);
+        Assert.Null(typeof(CheckpointsCars).GetField("Finish", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(CheckpointsCars.I));
 
         play = new Play();
         play.Run("enter courier");

@@ -141,6 +141,7 @@ namespace OSM
             CheckPointArrow.Instance.Clear();
 
             CheckpointsCars.I.MainCheckPoint.Enter -= AddTime;
+            CheckpointsCars.I.Finish -= CompleteMission;
             PlCtrl.I.CarControl.InVeh -= EnterVeh;
             PlCtrl.I.CarControl.OutVeh -= ExitVeh;
             PlCtrl.I.CarControl.GetOutOfVehicle();
