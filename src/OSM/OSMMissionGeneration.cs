@@ -58,7 +58,7 @@ namespace OSM
                     Massacre(ref newInfo);
                     break;
                 case OSMTypeMission.Rampage:
-                    Ramage(ref newInfo);
+                    Rampage(ref newInfo);
                     break;
                 case OSMTypeMission.CrushTruck:
                     CrushTruck(ref newInfo);
@@ -101,9 +101,9 @@ namespace OSM
             // Money grows with k squared and the timer shrinks with k. Example: 20 targets at
             // difficulty 10 (k = 2) give 800 money and ceil(5 × 20) + 30 = 130 seconds.
             int mon = Mathf.CeilToInt(10f * newInfo.TargetCount * k * k);
-            int ammo_m16 = Mathf.CeilToInt(10f / k * newInfo.TargetCount) + 30;
+            int seconds = Mathf.CeilToInt(10f / k * newInfo.TargetCount) + 30;
 
-            newInfo.TargetTimer = timed ? new TimeSpan(0, 0, ammo_m16) : TimeSpan.Zero;
+            newInfo.TargetTimer = timed ? new TimeSpan(0, 0, seconds) : TimeSpan.Zero;
             newInfo.CurrentTimer = newInfo.TargetTimer;
 
             newInfo.Reward.Add("money", mon);
@@ -115,7 +115,7 @@ namespace OSM
             newInfo.Name = LocalizeManager.GetText("OSM_MASSACRE");
             string dsc = LocalizeManager.GetText("KILL_N_MMISSION") + " " + newInfo.TargetCount + " " + LocalizeManager.GetText("MMISSION_PEOPLES");
             dsc += (timed ? (" " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_0")
-                    + " " + ammo_m16 + " " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_1")) : string.Empty);
+                    + " " + seconds + " " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_1")) : string.Empty);
 
             newInfo.Description = dsc;
             newInfo.AddInfo = LocalizeManager.GetText("KILL_PEOPLES_MMISSION_INFO");
@@ -135,9 +135,9 @@ namespace OSM
             float k = 1f + newInfo.Difficulty / 10f;
 
             int mon = Mathf.CeilToInt(10f * newInfo.TargetCount * k * k);
-            int ammo_m16 = Mathf.CeilToInt(5f / k * newInfo.TargetCount) + 60;
+            int seconds = Mathf.CeilToInt(5f / k * newInfo.TargetCount) + 60;
 
-            newInfo.TargetTimer = timed ? new TimeSpan(0, 0, ammo_m16) : TimeSpan.Zero;
+            newInfo.TargetTimer = timed ? new TimeSpan(0, 0, seconds) : TimeSpan.Zero;
             newInfo.CurrentTimer = newInfo.TargetTimer;
 
             newInfo.Reward.Add("money", mon);
@@ -149,7 +149,7 @@ namespace OSM
             newInfo.Name = LocalizeManager.GetText("ROADMONSTER_MMISSION");
             string dsc = LocalizeManager.GetText("CRUSH_AUTO_MMISSION_0") + " " + newInfo.TargetCount + " " + LocalizeManager.GetText("CRUSH_AUTO_MMISSION_1");
             dsc += (timed ? (" " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_0")
-                    + " " + ammo_m16 + " " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_1")) : string.Empty);
+                    + " " + seconds + " " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_1")) : string.Empty);
 
             newInfo.Description = dsc;
             newInfo.AddInfo = LocalizeManager.GetText("CRUSH_PEOPLES_MMISSION");
@@ -170,8 +170,8 @@ namespace OSM
             int iter = UnityEngine.Random.Range(6, 9) * 5;
 
             int mon = Mathf.CeilToInt(10f * iter * k * k);
-            int ammo_m16 = Mathf.CeilToInt(10f / k * iter);
-            // This is the same expression as ammo_m16, and the description shows ammo_m16, so the
+            int seconds = Mathf.CeilToInt(10f / k * iter);
+            // This is the same expression as seconds, and the description shows seconds, so the
             // two must stay equal.
             newInfo.TargetTimer = timed ? new TimeSpan(0, 0, Mathf.CeilToInt(10f / k * iter)) : TimeSpan.Zero;
             newInfo.CurrentTimer = newInfo.TargetTimer;
@@ -185,7 +185,7 @@ namespace OSM
             newInfo.Name = LocalizeManager.GetText("CAR_STEAL_MMISSION_0");
             string dsc = LocalizeManager.GetText("CAR_STEAL_MMISSION_1");
             newInfo.Description = dsc + (timed ? (" " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_0") +
-                        " " + ammo_m16 + " " +
+                        " " + seconds + " " +
                         LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_1")) : ".");
             newInfo.Description += " " + LocalizeManager.GetText("CAR_STEAL_MMISSION_2");
             newInfo.AddInfo = LocalizeManager.GetText("CAR_STEAL_MMISSION_1");
@@ -237,8 +237,8 @@ namespace OSM
             int iter = UnityEngine.Random.Range(1, 2) * 4;
 
             int mon = Mathf.CeilToInt(50f * iter * k * k);
-            int ammo_m16 = 30 + Mathf.CeilToInt(10f / k * iter);
-            newInfo.TargetTimer = new TimeSpan(0, 0, ammo_m16);
+            int seconds = 30 + Mathf.CeilToInt(10f / k * iter);
+            newInfo.TargetTimer = new TimeSpan(0, 0, seconds);
             newInfo.CurrentTimer = newInfo.TargetTimer;
 
             newInfo.Reward.Add("money", mon);
@@ -246,7 +246,7 @@ namespace OSM
 
             newInfo.Name = LocalizeManager.GetText("COURIER_JOB_MMISSION_0");
             string source = LocalizeManager.GetText("COURIER_JOB_MMISSION_1");
-            // The timer seconds are recomputed for the text. Keep this identical to ammo_m16.
+            // The timer seconds are recomputed for the text. Keep this identical to seconds.
             newInfo.Description = source + " " +
                 LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_0") + " " +
                 (30 + Mathf.CeilToInt(10f / k * iter)) + " " +
@@ -255,7 +255,7 @@ namespace OSM
             newInfo.AddInfo = LocalizeManager.GetText("COURIER_JOB_MMISSION_3");
         }
 
-        private static void Ramage(ref OSMMissionInfo newInfo)
+        private static void Rampage(ref OSMMissionInfo newInfo)
         {
             newInfo.Giver = "X";
             newInfo.TypeMission = OSMTypeMission.Rampage;
@@ -271,8 +271,8 @@ namespace OSM
             // Both divisions are integer and truncate. Example: 1000 at k = 1 gives 10000 / 82 =
             // 121 money. At k = 2 the timer is ceil(5 × (1000 / 32)) = ceil(5 × 31) = 155 seconds.
             int mon = Mathf.CeilToInt(10f * newInfo.TargetCount * k * k) / 82;
-            int ammo_m16 = Mathf.CeilToInt(10f / k * (newInfo.TargetCount / 32));
-            newInfo.TargetTimer = timed ? new TimeSpan(0, 0, ammo_m16) : TimeSpan.Zero;
+            int seconds = Mathf.CeilToInt(10f / k * (newInfo.TargetCount / 32));
+            newInfo.TargetTimer = timed ? new TimeSpan(0, 0, seconds) : TimeSpan.Zero;
             newInfo.CurrentTimer = newInfo.TargetTimer;
 
             newInfo.Reward.Add("money", mon);
@@ -284,7 +284,7 @@ namespace OSM
             newInfo.Name = LocalizeManager.GetText("RAMPAGE_MMISSION_0");
             string dsc = LocalizeManager.GetText("RAMPAGE_MMISSION_1") + " " + newInfo.TargetCount + " " + LocalizeManager.GetText("RAMPAGE_MMISSION_2");
             dsc += (timed ? (" " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_0")
-                    + " " + ammo_m16 + " " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_1")) : string.Empty);
+                    + " " + seconds + " " + LocalizeManager.GetText("TIMMER_SECONDS_MMISSION_1")) : string.Empty);
 
             newInfo.Description = dsc;
             newInfo.AddInfo = LocalizeManager.GetText("RAMPAGE_MMISSION_3");
