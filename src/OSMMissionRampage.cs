@@ -16,7 +16,7 @@ public class OSMMissionRampage : OSMMissionTemplate
     }
 
 
-    private void KillSecured(float dmg)
+    private void AddDamage(float dmg)
     {
         // Each hit is truncated to int, so a 0.9 damage hit adds nothing.
         info.CurrentCount += (int)dmg;
@@ -34,8 +34,8 @@ public class OSMMissionRampage : OSMMissionTemplate
         }
 
         // People damage and car damage feed the same counter. EndMission removes both handlers.
-        HealScr.GlobalTakeDamage += KillSecured;
-        CrLScrN.GlobalCarTakeDamage += KillSecured;
+        HealScr.GlobalTakeDamage += AddDamage;
+        CrLScrN.GlobalCarTakeDamage += AddDamage;
         PlScrN.Info.LifeControl.OnDeath += PlayerIsDead;
 
         OnChange();
@@ -52,8 +52,8 @@ public class OSMMissionRampage : OSMMissionTemplate
 
     protected override void EndMission()
     {
-        HealScr.GlobalTakeDamage -= KillSecured;
-        CrLScrN.GlobalCarTakeDamage -= KillSecured;
+        HealScr.GlobalTakeDamage -= AddDamage;
+        CrLScrN.GlobalCarTakeDamage -= AddDamage;
         PlScrN.Info.LifeControl.OnDeath -= PlayerIsDead;
 
         if (info.TypeMissionMod == OSMTypeMissionMod.Timed)
