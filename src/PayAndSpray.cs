@@ -22,7 +22,7 @@ public class PayAndSpray : MonoBehaviour
     /// <summary>
     /// Static, so all zones share one clip; Awake loads it only while it is still null.
     /// </summary>
-    private static AudioClip source;
+    private static AudioClip repaintSound;
 
     private void Awake()
     {
@@ -30,10 +30,9 @@ public class PayAndSpray : MonoBehaviour
         TZ.EnterSender += StartCheckRepaint;
         TZ.Exit += ExitFromPaintSpray;
         // The zone's own pose is stored once; its rotation is applied to every repaired car.
-        var tmpTF = transform;
-        pos = tmpTF.position;
-        qua = tmpTF.rotation;
-        if(source == null) source = Resources.Load("Audio/RepaintCar") as AudioClip;
+        pos = transform.position;
+        qua = transform.rotation;
+        if(repaintSound == null) repaintSound = Resources.Load("Audio/RepaintCar") as AudioClip;
     }
 
     private void Start()
@@ -158,7 +157,7 @@ public class PayAndSpray : MonoBehaviour
         // Only the rotation is reset; the car keeps its position.
         car.TF.rotation = qua;
         car.Details.ChangeRandomColor();
-        if (source != null) AudioController.PlaySoundAtPosition(source, pos);
+        if (repaintSound != null) AudioController.PlaySoundAtPosition(repaintSound, pos);
         BlackColScr.Instance.Hide(3f);
     }
 
