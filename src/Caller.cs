@@ -18,8 +18,8 @@ public class Caller
     public UnityAction EndTalkingEvent;
     public UnityAction RejectTalkingEvent;
 
-    public Caller(string __name)
+    public Caller(string name)
     {
-        npcName = __name;
+        npcName = name;
     }
 }

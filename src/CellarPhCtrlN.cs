@@ -25,7 +25,6 @@ public class CellarPhCtrlN : MonoBehaviour
     }
 
     private Coroutine BetweenCallsCoroutine;
-    private YieldInstruction yi;
 
     void Awake() {
         I = this;
@@ -171,9 +170,8 @@ public class CellarPhCtrlN : MonoBehaviour
     /// CallToMobile rings.
     /// </summary>
     IEnumerator PauseBetweenCalls(float time) {
-        yi = new WaitForSeconds(time);
         hasCaller = true;
-        yield return yi;
+        yield return new WaitForSeconds(time);
         CallToMobile();
         hasCaller = false;
     }
