@@ -47,7 +47,6 @@ public class TstCondScr : MonoBehaviour
 	/// </summary>
 	void SetCondition()
 	{
-        bool RU = StaticData.RUL;
 		switch (conditionType)
 		{
 			case ConditionType.MONEY:
