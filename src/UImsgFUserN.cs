@@ -11,7 +11,7 @@ public class UImsgFUserN : MonoBehaviour
     public GameObject PanelObject;
     public UIPointerDownUpElements Button;
 
-    private bool __isInit;
+    private bool isInit;
     private bool isActive;
 
     /// <summary>
@@ -20,8 +20,8 @@ public class UImsgFUserN : MonoBehaviour
     /// </summary>
     public void Active(bool state)
     {
-        if (isActive == state && __isInit) return;
-        __isInit = true;
+        if (isActive == state && isInit) return;
+        isInit = true;
         isActive = state;
         gameObject.SetActive(state);
     }
