@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class CollisionManager
@@ -6,10 +5,9 @@ public class CollisionManager
     public static void CollisionEnterCharacter(CharAbout character, Collision coll)
     {
         AboutCar about = coll.gameObject.GetComponent<AboutCar>();
-        if (!(about == null) && about.Controller.IsCarRiding())
+        if (about != null && about.Controller.IsCarRiding())
         {
-            Vector3 velocity = about.RB.velocity;
-            float carSpeed = (float)Math.Sqrt((double)((velocity.x * velocity.x + velocity.y * velocity.y) + velocity.z * velocity.z));
+            float carSpeed = about.RB.velocity.magnitude;
             bool isPlayer = character.GO == PlScrN.Info.GO;
             if (isPlayer)
             {
