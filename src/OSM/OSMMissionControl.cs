@@ -74,7 +74,7 @@ namespace OSM
 
                     // This is float division, so a zero TargetCount yields infinity or NaN rather
                     // than an exception.
-                    Info.Progress = (float)_missionInfo.CurrentCount / (float)_missionInfo.TargetCount;
+                    Info.Progress = (float)_missionInfo.CurrentCount / _missionInfo.TargetCount;
 
                     Info.Timed = _missionInfo.TypeMissionMod == OSMTypeMissionMod.Timed;
                     // Info.Timer is left untouched for untimed missions.

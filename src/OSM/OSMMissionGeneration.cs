@@ -16,23 +16,23 @@ namespace OSM
             switch (ID)
             {
                 case 0:
-                    p = new Predicate<InfoAboutDeathUnit>(delegate (InfoAboutDeathUnit arg)
+                    p = delegate (InfoAboutDeathUnit arg)
                     {
                         // Killer is null-checked first because the later tests call into it.
                         return arg.Killer != null &&
                             !arg.Victim.CompareTag("Player") &&
                             arg.Killer.GetComponent<AboutCar>() == null &&
                             arg.Killer.CompareTag("Player");
-                    });
+                    };
                     break;
                 case 1:
-                    p = new Predicate<InfoAboutDeathUnit>(delegate (InfoAboutDeathUnit arg)
+                    p = delegate (InfoAboutDeathUnit arg)
                     {
                         return arg.Killer != null &&
                             !arg.Victim.CompareTag("Player") &&
                             PlCtrl.I.CarControl.IsPlayerCar((VechInfN)arg.Killer.GetComponent<AboutCar>()) &&
                             arg.Killer.CompareTag("Player");
-                    });
+                    };
                     break;
             }
             return p;
@@ -44,7 +44,7 @@ namespace OSM
         /// </summary>
         public static OSMMissionInfo GetInfo(OSMTypeMission ID, int GiverID)
         {
-            OSMMissionInfo newInfo = CreateMission((int)ID, GiverID);
+            OSMMissionInfo newInfo = CreateMission(ID, GiverID);
 
             switch (ID)
             {
@@ -71,11 +71,11 @@ namespace OSM
             return newInfo;
         }
 
-        private static OSMMissionInfo CreateMission(int ID, int GiverID)
+        private static OSMMissionInfo CreateMission(OSMTypeMission ID, int GiverID)
         {
             OSMMissionInfo newInfo = new OSMMissionInfo();
             newInfo.GiverID = GiverID;
-            newInfo.ID = (OSMTypeMission)ID;
+            newInfo.ID = ID;
             // Integer Range excludes 2, so the mode is cast from 0 or 1. Difficulty is 0 to 10
             // when timed and 0 otherwise, which makes k exactly 1 for untimed jobs.
             newInfo.TypeMissionMod = (OSMTypeMissionMod)UnityEngine.Random.Range(0, 2);
