@@ -8,21 +8,21 @@ using System.Xml.Serialization;
 [System.Serializable]
 public class XmlWeaponInfo
 {
-    [XmlElementAttribute("MaxCountAmmoInCage")]
+    [XmlElement("MaxCountAmmoInCage")]
     public int MaxCountAmmoInCage;
 
-    [XmlElementAttribute("MaxCountAmmo")]
+    [XmlElement("MaxCountAmmo")]
     public int MaxCountAmmo;
 
-    [XmlElementAttribute("DamageInOther")] public int DamageInOther = 1;
+    [XmlElement("DamageInOther")] public int DamageInOther = 1;
 
-    [XmlElementAttribute("DamageInBody")] public int DamageInBody = 3;
+    [XmlElement("DamageInBody")] public int DamageInBody = 3;
 
-    [XmlElementAttribute("ReloadTime")] public float ReloadTime = 3f;
+    [XmlElement("ReloadTime")] public float ReloadTime = 3f;
 
-    [XmlElementAttribute("BetweenShots")] public float BetweenShots = 1f;
+    [XmlElement("BetweenShots")] public float BetweenShots = 1f;
 
-    [XmlElementAttribute("WeaponName")]
+    [XmlElement("WeaponName")]
     public string WeaponName = string.Empty;
 
 }
