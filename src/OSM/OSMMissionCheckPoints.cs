@@ -11,7 +11,7 @@ namespace OSM
         /// destroyed in EndMission.
         /// </summary>
         private VechInfN curVeh;
-        private IconFollower iconTF;
+        private IconFollower iconFollower;
 
         public OSMMissionCheckPoints(OSMMissionInfo _info) { info = _info; }
 
@@ -21,7 +21,7 @@ namespace OSM
         /// </summary>
         private void CreateAuto()
         {
-            Vector3 pos = new Vector3(0, 0, 0);
+            Vector3 pos = Vector3.zero;
 
             Quaternion rot = new Quaternion();
             rot.eulerAngles = new Vector3(0, 270, 0);
@@ -41,10 +41,10 @@ namespace OSM
             // The car is spawned at the origin first, then moved onto the main checkpoint.
             curVeh.transform.position = CheckpointsCars.I.MainCheckPoint.transform.position;
 
-            Transform iconNet = UnityEngine.Object.Instantiate(PrefabsData.Get("Icon")).transform;
-            iconNet.localScale = Vector3.one * 30;
-            iconTF = iconNet.gameObject.GetComponent<IconFollower>();
-            iconTF.InitScr(curVeh.transform);
+            Transform iconTransform = UnityEngine.Object.Instantiate(PrefabsData.Get("Icon")).transform;
+            iconTransform.localScale = Vector3.one * 30;
+            iconFollower = iconTransform.gameObject.GetComponent<IconFollower>();
+            iconFollower.InitScr(curVeh.transform);
 
             if (!curVeh.GO.activeSelf)
             {
