@@ -54,7 +54,7 @@ public class TstCondScr : MonoBehaviour
 				break;
 
 			case ConditionType.GUN_AVAILABLE:
-				if (Conditions(0))
+				if (Conditions((int)WeaponsKinds.DefaultPistol))
 				{
 					CondContrlScr.Instance.Action(new Caller("Y"){dialogText = new string[] { LocalizeManager.GetText("YOU_HAVE_PISTOL_0"),
                           LocalizeManager.GetText("YOU_HAVE_PISTOL_1")}});
