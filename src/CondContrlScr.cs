@@ -12,7 +12,7 @@ public class CondContrlScr : MonoBehaviour
 
     public static UnityAction<Caller> ConditionDoneEvent;
     private void Awake()
-   {
+    {
         Instance = this;
     }
 
